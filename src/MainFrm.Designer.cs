@@ -159,6 +159,7 @@ namespace ImageFmtConverter
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "MainFrm";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFrm_FormClosing);
             this.Load += new System.EventHandler(this.MainFrm_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.MainFrm_Paint);
             this.groupBox1.ResumeLayout(false);

@@ -24,6 +24,10 @@ namespace ImageFmtConverter
         /// the run between files.
         /// </summary>
         private bool m_stopConverting = true;
+        /// <summary>
+        /// Set when the window is closed mid-run: the run stops and the window closes after it.
+        /// </summary>
+        private bool m_closeAfterRun = false;
         private Rectangle m_clientRect;
         /// <summary>
         /// Client-area rectangle where the thumbnail of the file being converted is painted.
@@ -104,19 +108,25 @@ namespace ImageFmtConverter
                     strFileNameNoExt + ".bmp";
                 labCurFile.Text = string.Format(Resources.STR_INFO00005, strFileName);
 
-                // BMP input is copied byte for byte, overwriting any file of the same name.
+                // BMP input is copied byte for byte, overwriting any file of the same name; a copy
+                // that fails, onto itself or a locked file, skips the file as a failed save does.
                 if (strFileExt.ToUpper().Equals(".BMP"))
                 {
-                    File.Copy(strImgFile, outFile, true);
-                    nCounter += 1;
+                    try
+                    {
+                        File.Copy(strImgFile, outFile, true);
+                        nCounter += 1;
+                    }
+                    catch (Exception) { continue; }
                 }
                 else if (strFileExt.ToUpper().Equals(".PNG") ||
                     strFileExt.ToUpper().Equals(".JPG") ||
                     strFileExt.ToUpper().Equals(".JPEG"))
                 {
+                    Bitmap curBitmap = null;
                     try
                     {
-                        Bitmap curBitmap = new Bitmap(strImgFile);
+                        curBitmap = new Bitmap(strImgFile);
                         // The preview is skipped while Paint is running; a copy is taken so the
                         // source bitmap can be disposed here.
                         if (!m_Drawing)
@@ -128,7 +138,13 @@ namespace ImageFmtConverter
                         curBitmap.Dispose();
                         nCounter += 1;
                     }
-                    catch (Exception) { continue; }
+                    catch (Exception)
+                    {
+                        // A failed save still releases the bitmap and with it the input file.
+                        if (curBitmap != null)
+                            curBitmap.Dispose();
+                        continue;
+                    }
                 }
                 
                 // The count shows only files written successfully, so it can be lower than the
@@ -338,6 +354,10 @@ namespace ImageFmtConverter
             // Reset after the loop, whether it finished or was stopped.
             m_stopConverting = true;
             setCntlsStatus(m_CNTLsStatus.Stopped);
+            if (m_closeAfterRun)
+            {
+                this.Close();
+            }
         }
 
         private void btnStop_Click(object sender, EventArgs e)
@@ -346,6 +366,18 @@ namespace ImageFmtConverter
             {
                 m_stopConverting = true;
                 setCntlsStatus(m_CNTLsStatus.Stopped);
+            }
+        }
+
+        private void MainFrm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A close mid-run stops the run between files; btnConvert_Click closes the window once
+            // the loop has ended, so no control is used after it is disposed.
+            if (!m_stopConverting)
+            {
+                m_stopConverting = true;
+                m_closeAfterRun = true;
+                e.Cancel = true;
             }
         }
 

@@ -140,6 +140,13 @@ namespace ImageFmtConverter.Tests
             cntl<Button>("btnConvert").PerformClick();
             Assert.IsTrue(File.Exists(Path.Combine(typed, "a.bmp")));
             Assert.IsFalse(Directory.Exists(Path.Combine(inDir, "Rst")));
+
+            // The input folder itself: its .bmp can't be copied onto itself and is skipped.
+            makeImage(Path.Combine(inDir, "b.bmp"), 4, 4, ImageFormat.Bmp);
+            cntl<TextBox>("txtOutPath").Text = inDir;
+            cntl<Button>("btnConvert").PerformClick();
+            Assert.IsTrue(File.Exists(Path.Combine(inDir, "a.bmp")));
+            Assert.IsTrue(cntl<Button>("btnConvert").Enabled);
         }
 
         [Test]
@@ -188,8 +195,9 @@ namespace ImageFmtConverter.Tests
             Assert.AreEqual(1, Directory.GetFileSystemEntries(inDir).Length);
         }
 
-        [Test]
-        public void Stop_DuringFirstFile_EndsRunBeforeNextFile()
+        [TestCase(false)]
+        [TestCase(true)]
+        public void StopOrClose_DuringFirstFile_EndsRunBeforeNextFile(bool close)
         {
             string inDir = makeDir("in");
             foreach (string name in new string[] { "a.png", "b.png", "c.png" })
@@ -199,12 +207,16 @@ namespace ImageFmtConverter.Tests
             cntl<TextBox>("txtInPath").Text = inDir;
             cntl<Label>("labCurFile").TextChanged += delegate
             {
-                cntl<Button>("btnStop").PerformClick();
+                if (close)
+                    m_frm.Close();
+                else
+                    cntl<Button>("btnStop").PerformClick();
             };
 
             cntl<Button>("btnConvert").PerformClick();
 
             Assert.AreEqual(1, Directory.GetFiles(Path.Combine(inDir, "Rst")).Length);
+            Assert.AreEqual(close, m_frm.IsDisposed);
             Assert.IsTrue(cntl<Button>("btnConvert").Enabled);
             Assert.IsFalse(cntl<Button>("btnStop").Enabled);
         }
