@@ -74,8 +74,7 @@ namespace ImageFmtConverter
             {
                 string p = ps.Trim();
                 string[] imgFileNames = Directory.GetFiles(strPath, p, opr);
-                List<string> lstImgFile = new List<string>(imgFileNames);
-                lstImgFileName.AddRange(lstImgFile);
+                lstImgFileName.AddRange(imgFileNames);
             }
 
             return lstImgFileName.ToArray();
