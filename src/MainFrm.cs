@@ -336,8 +336,8 @@ namespace ImageFmtConverter
 
             // "*.jpg" also matches ".jpeg" files, because Windows matches three-letter extension
             // patterns by prefix.
-            string[] getImgFiles = getImgFileNames(m_inPath, "*.bmp|*.png|*.jpg");
-            if (getImgFiles.Length == 0)
+            string[] imgFiles = getImgFileNames(m_inPath, "*.bmp|*.png|*.jpg");
+            if (imgFiles.Length == 0)
             {
                 labStep.Text = "";
                 labCurFile.Text = "";
@@ -347,9 +347,9 @@ namespace ImageFmtConverter
             m_stopConverting = false;
             setCntlsStatus(m_CNTLsStatus.Executing);
             progBar.Minimum = 0;
-            progBar.Maximum = getImgFiles.Length;
+            progBar.Maximum = imgFiles.Length;
             progBar.Value = 0;
-            convertImage2BMP(getImgFiles, m_outPath);
+            convertImage2BMP(imgFiles, m_outPath);
             // Reset after the loop, whether it finished or was stopped.
             m_stopConverting = true;
             setCntlsStatus(m_CNTLsStatus.Stopped);
