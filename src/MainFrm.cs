@@ -103,7 +103,7 @@ namespace ImageFmtConverter
                 string strFileExt = Path.GetExtension(strImgFile);
                 // Each output name is the input name with ".bmp", so "a.png" and "a.jpg" both
                 // write "a.bmp" and the later one overwrites.
-                string outFile = m_outPath + Path.DirectorySeparatorChar +
+                string outFile = strOutPath + Path.DirectorySeparatorChar +
                     strFileNameNoExt + ".bmp";
                 labCurFile.Text = string.Format(Resources.STR_INFO00005, strFileName);
 
